@@ -2826,6 +2826,7 @@ public class GameController : MonoBehaviour
 
     IEnumerator EndAnime()
     {
+        disabledUI = true;
         time = 0;
         fadetime = 3;
         fadingAlpha = 0;

@@ -411,7 +411,18 @@ public class GameTests
     {
         NewGame();
         game.doorLock = false;
-        Do("left", "left", Door);
+        Do("left", "left");
+        //フェードの途中でもう一度タップしても、フェードはやり直さない
+        float alpha = 0f;
+        foreach (int frames in new[] { 30, 1 })
+        {
+            Input.mousePosition = new Vector3(300f, 500f, 0f);
+            Input.mouseButtonUp = true;
+            for (int i = 0; i < frames; i++) { Engine.Frame(); }
+            Assert.True(game.fadingAlpha > alpha);
+            alpha = game.fadingAlpha;
+        }
+        Program.Settle();
 
         Assert.True(game.fadingAlpha > 1f);
         Assert.Equal(2, PlayerPrefs.GetInt("CHAPTERNUM"));
