@@ -67,12 +67,10 @@ public static class Program
         scene.overLay9 = layers[9];
         game.currentScene = scene;
 
-        GameObject mask = new GameObject("FadingMask");
-        mask.AddComponent<SpriteRenderer>();
-        game.fadingMask = mask.AddComponent<Scene>();
-        GameObject alert = new GameObject("Alert");
-        alert.AddComponent<Image>();
-        game.alert = alert.AddComponent<Scene>();
+        game.fadingMask = new GameObject("FadingMask");
+        game.fadingMask.AddComponent<SpriteRenderer>();
+        game.alert = new GameObject("Alert");
+        game.alert.AddComponent<Image>();
 
         game.turnRightButton = NewButton("TurnRight");
         game.turnLeftButton = NewButton("TurnLeft");

@@ -26,7 +26,7 @@ public class GameController : MonoBehaviour
     public SceneLayers currentScene;
     float adjustWidth;
     float adjustHeight;
-    public Scene fadingMask;
+    public GameObject fadingMask;
     public float fadingAlpha;   //フェイドイン・アウトさせるレイヤの不透明度（1で不透明/白/ﾌｪｲﾄﾞｲﾝ、0で透明/ﾌｪｲﾄﾞｱｳﾄ）
     public float overWrapAlpha; //ボタン等で上塗りすると、数値が上がって白飛びしていしまうので、補正値
     public float fadeTime;      //テクスチャを切り替えるまでの時間（ｻｰﾋﾞｽ開始後から換算して）
@@ -42,7 +42,7 @@ public class GameController : MonoBehaviour
     SpriteRenderer ol8Sprite;
     SpriteRenderer ol9Sprite;
     SpriteRenderer fadingSprite;
-    public Scene alert;
+    public GameObject alert;
     public Button leftButton;
     public Button rightButton;
     Image leftButtonImage;
