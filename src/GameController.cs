@@ -3659,11 +3659,11 @@ public class GameController : MonoBehaviour
         holePos = new TouchPoint(225f, 625f, 375f, 765f);        //穴
         btn1Pos = new TouchPoint(220f, 360f, 380f, 480f); // 420
         btn2Pos = new TouchPoint(50f, 410f, 170f, 530f); // 420
-        btn3Pos = new TouchPoint(0f, refWidth, 110f, 750f); // 600
+        btn3Pos = new TouchPoint(0f, 600f, 110f, 750f); // 600
         btn4Pos = new TouchPoint(50f, 765f, 170f, 930f); // 420
         btn5Pos = new TouchPoint(220f, 870f, 380f, 985f); // 420
         btn6Pos = new TouchPoint(430f, 765f, 550f, 930f); // 420
-        btn7Pos = new TouchPoint(490f, refWidth, refWidth, 750f); // 600
+        btn7Pos = new TouchPoint(490f, 600f, refWidth, 750f); // 600
         btn8Pos = new TouchPoint(430f, 410f, 550f, 530f); // 420
         chairSLPos = new TouchPoint(70f, 440f, 155f, 625f);  //左の椅子
         chairSCPos = new TouchPoint(155f, 410f, 285f, 535f);  //中央の椅子
