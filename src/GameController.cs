@@ -404,9 +404,9 @@ public class GameController : MonoBehaviour
                 SaveData();
             }
 
-            if (GetItemStatus("NOTE") == 2)
+            if (GetItemStatus("NOTE") == PLACED1)
             {
-                SetItemStatus("NOTE", 1, true);
+                SetItemStatus("NOTE", OWNED, true);
                 SaveData();
             }
 
@@ -488,48 +488,48 @@ public class GameController : MonoBehaviour
                     case 0:
                         switch (GetItemStatus("ROCK1"))
                         {
-                            case 2: ol1Str = "1N_ROCK1_1"; break;
-                            case 3: ol1Str = "1N_ROCK1_2"; break;
-                            case 4: ol1Str = "1N_ROCK1_3"; break;
-                            case 0:
-                            case 5: ol1Str = "1N_ROCK1_4"; break;
+                            case PLACED1: ol1Str = "1N_ROCK1_1"; break;
+                            case PLACED2: ol1Str = "1N_ROCK1_2"; break;
+                            case PLACED3: ol1Str = "1N_ROCK1_3"; break;
+                            case ORIGIN:
+                            case PLACED4: ol1Str = "1N_ROCK1_4"; break;
                             default: break;
                         }
                         switch (GetItemStatus("ROCK2"))
                         {
-                            case 2: ol2Str = "1N_ROCK2_1"; break;
-                            case 3: ol2Str = "1N_ROCK2_2"; break;
-                            case 4: ol2Str = "1N_ROCK2_3"; break;
-                            case 5: ol2Str = "1N_ROCK2_4"; break;
+                            case PLACED1: ol2Str = "1N_ROCK2_1"; break;
+                            case PLACED2: ol2Str = "1N_ROCK2_2"; break;
+                            case PLACED3: ol2Str = "1N_ROCK2_3"; break;
+                            case PLACED4: ol2Str = "1N_ROCK2_4"; break;
                             default: break;
                         }
                         switch (GetItemStatus("ROCK3"))
                         {
-                            case 2: ol3Str = "1N_ROCK3_1"; break;
-                            case 3: ol3Str = "1N_ROCK3_2"; break;
-                            case 4: ol3Str = "1N_ROCK3_3"; break;
-                            case 5: ol3Str = "1N_ROCK3_4"; break;
+                            case PLACED1: ol3Str = "1N_ROCK3_1"; break;
+                            case PLACED2: ol3Str = "1N_ROCK3_2"; break;
+                            case PLACED3: ol3Str = "1N_ROCK3_3"; break;
+                            case PLACED4: ol3Str = "1N_ROCK3_4"; break;
                             default: break;
                         }
                         switch (GetItemStatus("ROCK4"))
                         {
-                            case 2: ol4Str = "1N_ROCK4_1"; break;
-                            case 3: ol4Str = "1N_ROCK4_2"; break;
-                            case 4: ol4Str = "1N_ROCK4_3"; break;
-                            case 5: ol4Str = "1N_ROCK4_4"; break;
+                            case PLACED1: ol4Str = "1N_ROCK4_1"; break;
+                            case PLACED2: ol4Str = "1N_ROCK4_2"; break;
+                            case PLACED3: ol4Str = "1N_ROCK4_3"; break;
+                            case PLACED4: ol4Str = "1N_ROCK4_4"; break;
                             default: break;
                         }
                         switch (GetItemStatus("ROCK5"))
                         {
-                            case 2: ol5Str = "1N_ROCK5_1"; break;
-                            case 3: ol5Str = "1N_ROCK5_2"; break;
-                            case 4: ol5Str = "1N_ROCK5_3"; break;
-                            case 5: ol5Str = "1N_ROCK5_4"; break;
+                            case PLACED1: ol5Str = "1N_ROCK5_1"; break;
+                            case PLACED2: ol5Str = "1N_ROCK5_2"; break;
+                            case PLACED3: ol5Str = "1N_ROCK5_3"; break;
+                            case PLACED4: ol5Str = "1N_ROCK5_4"; break;
                             default: break;
                         }
                         break;
                     case 3:
-                        if(GetItemStatus("LADDER") == 0)
+                        if(GetItemStatus("LADDER") == ORIGIN)
                         {
                             baseStr = "1N_LADDER";
                         }
@@ -541,7 +541,7 @@ public class GameController : MonoBehaviour
                         baseStr = "1N_TABLE";
                         break;
                     case 4:
-                        if(GetItemStatus("LADDER") == 7)
+                        if(GetItemStatus("LADDER") == DISPOSED)
                         {
                             baseStr = "1N_TREEL";
                         }
@@ -558,7 +558,7 @@ public class GameController : MonoBehaviour
             }
             else if (directionName == "1E")
             {
-                if(GetItemStatus("NOTE_R") == 0)
+                if(GetItemStatus("NOTE_R") == ORIGIN)
                 {
                     ol7Str = "1E_NOTE";
                 }
@@ -711,10 +711,10 @@ public class GameController : MonoBehaviour
             {
                 if(doorLock)
                 {
-                    if(GetItemStatus("ROCK2")==0)
+                    if(GetItemStatus("ROCK2")==ORIGIN)
                     {
                         baseStr = "1W_ROCK";
-                    }else if(GetItemStatus("ROCK5")==0 &&holeRock)
+                    }else if(GetItemStatus("ROCK5")==ORIGIN &&holeRock)
                     {
                         baseStr = "1W_ROCK5";
                     }else if(holeLight)
@@ -732,7 +732,7 @@ public class GameController : MonoBehaviour
                 if (lockLid) { ol2Str = "1S_LID"; }
                 if (!doorLock) { baseStr = "1S_OPEN"; }
                 //石
-                if(GetItemStatus("ROCK3") == 0) { ol3Str = "1S_ROCK"; }
+                if(GetItemStatus("ROCK3") == ORIGIN) { ol3Str = "1S_ROCK"; }
             }
 
             if(directionName == "2E")
@@ -766,7 +766,7 @@ public class GameController : MonoBehaviour
 
             if(sceneName == "CHAIR_SC")
             {
-                if(GetItemStatus("ROCK3") == 0) { baseStr = "CHAIR_SC_ROCK"; }
+                if(GetItemStatus("ROCK3") == ORIGIN) { baseStr = "CHAIR_SC_ROCK"; }
             }
 
             if (sceneName == "CHAIR_E1")
@@ -776,7 +776,7 @@ public class GameController : MonoBehaviour
 
             if (sceneName == "CHAIR_E2")
             {
-                if(GetItemStatus("NOTE_R") == 0)
+                if(GetItemStatus("NOTE_R") == ORIGIN)
                 {
                     baseStr = "CHAIR_NOTE";
                 }
@@ -818,7 +818,7 @@ public class GameController : MonoBehaviour
 
             if (sceneName == "LADDERUP")
             {
-                if(GetItemStatus("ROCK4") == 0)
+                if(GetItemStatus("ROCK4") == ORIGIN)
                 {
                     baseStr = "LADDERUP_ROCK";
                 }
@@ -832,12 +832,12 @@ public class GameController : MonoBehaviour
 
             if (sceneName == "TABLECHAIR")
             {
-                if (GetItemStatus("DRIVER") == 0) { baseStr = "TABLECHAIR_DRIVER"; }
+                if (GetItemStatus("DRIVER") == ORIGIN) { baseStr = "TABLECHAIR_DRIVER"; }
             }
 
             if(sceneName == "SMALLTABLE")
             {
-                if(GetItemStatus("NOTE_L") == 0)
+                if(GetItemStatus("NOTE_L") == ORIGIN)
                 {
                     baseStr = "SMALLTABLE_NOTE";
                 }
@@ -845,7 +845,7 @@ public class GameController : MonoBehaviour
 
             if(sceneName == "TABLETABLE")
             {
-                if(GetItemStatus("KEY")==0)
+                if(GetItemStatus("KEY")==ORIGIN)
                 {
                     baseStr = "TABLETABLE_KEY";
                 }
@@ -861,7 +861,7 @@ public class GameController : MonoBehaviour
 
             if(sceneName == "TABLETREE")
             {
-                if(GetItemStatus("LADDER") == 7)
+                if(GetItemStatus("LADDER") == DISPOSED)
                 {
                     baseStr = "TABLETREE_LADDER";
                 }
@@ -874,48 +874,48 @@ public class GameController : MonoBehaviour
                     case 0:
                         switch (GetItemStatus("ROCK1"))
                         {
-                            case 0: ol1Str = "TABLE_ROCK1_4"; break;
-                            case 2: ol1Str = "TABLE_ROCK1_1"; break;
-                            case 3: ol1Str = "TABLE_ROCK1_2"; break;
-                            case 4: ol1Str = "TABLE_ROCK1_3"; break;
-                            case 5: ol1Str = "TABLE_ROCK1_4"; break;
+                            case ORIGIN: ol1Str = "TABLE_ROCK1_4"; break;
+                            case PLACED1: ol1Str = "TABLE_ROCK1_1"; break;
+                            case PLACED2: ol1Str = "TABLE_ROCK1_2"; break;
+                            case PLACED3: ol1Str = "TABLE_ROCK1_3"; break;
+                            case PLACED4: ol1Str = "TABLE_ROCK1_4"; break;
                             default: break;
                         }
                         switch (GetItemStatus("ROCK2"))
                         {
-                            case 2: ol2Str = "TABLE_ROCK2_1"; break;
-                            case 3: ol2Str = "TABLE_ROCK2_2"; break;
-                            case 4: ol2Str = "TABLE_ROCK2_3"; break;
-                            case 5: ol2Str = "TABLE_ROCK2_4"; break;
+                            case PLACED1: ol2Str = "TABLE_ROCK2_1"; break;
+                            case PLACED2: ol2Str = "TABLE_ROCK2_2"; break;
+                            case PLACED3: ol2Str = "TABLE_ROCK2_3"; break;
+                            case PLACED4: ol2Str = "TABLE_ROCK2_4"; break;
                             default: break;
                         }
                         switch (GetItemStatus("ROCK3"))
                         {
-                            case 2: ol3Str = "TABLE_ROCK3_1"; break;
-                            case 3: ol3Str = "TABLE_ROCK3_2"; break;
-                            case 4: ol3Str = "TABLE_ROCK3_3"; break;
-                            case 5: ol3Str = "TABLE_ROCK3_4"; break;
+                            case PLACED1: ol3Str = "TABLE_ROCK3_1"; break;
+                            case PLACED2: ol3Str = "TABLE_ROCK3_2"; break;
+                            case PLACED3: ol3Str = "TABLE_ROCK3_3"; break;
+                            case PLACED4: ol3Str = "TABLE_ROCK3_4"; break;
                             default: break;
                         }
                         switch (GetItemStatus("ROCK4"))
                         {
-                            case 2: ol4Str = "TABLE_ROCK4_1"; break;
-                            case 3: ol4Str = "TABLE_ROCK4_2"; break;
-                            case 4: ol4Str = "TABLE_ROCK4_3"; break;
-                            case 5: ol4Str = "TABLE_ROCK4_4"; break;
+                            case PLACED1: ol4Str = "TABLE_ROCK4_1"; break;
+                            case PLACED2: ol4Str = "TABLE_ROCK4_2"; break;
+                            case PLACED3: ol4Str = "TABLE_ROCK4_3"; break;
+                            case PLACED4: ol4Str = "TABLE_ROCK4_4"; break;
                             default: break;
                         }
                         switch (GetItemStatus("ROCK5"))
                         {
-                            case 2: ol5Str = "TABLE_ROCK5_1"; break;
-                            case 3: ol5Str = "TABLE_ROCK5_2"; break;
-                            case 4: ol5Str = "TABLE_ROCK5_3"; break;
-                            case 5: ol5Str = "TABLE_ROCK5_4"; break;
+                            case PLACED1: ol5Str = "TABLE_ROCK5_1"; break;
+                            case PLACED2: ol5Str = "TABLE_ROCK5_2"; break;
+                            case PLACED3: ol5Str = "TABLE_ROCK5_3"; break;
+                            case PLACED4: ol5Str = "TABLE_ROCK5_4"; break;
                             default: break;
                         }
                         break;
                     case 3:
-                        if(GetItemStatus("LADDER") == 0)
+                        if(GetItemStatus("LADDER") == ORIGIN)
                         {
                             baseStr = "LADDERANIME0009";
                         }
@@ -928,7 +928,7 @@ public class GameController : MonoBehaviour
                         baseStr = "BOOKANIME0009";
                         break;
                     case 2:
-                        if(GetItemStatus("KEY")==0)
+                        if(GetItemStatus("KEY")==ORIGIN)
                         {
                             baseStr = "TABLEANIMEK0009";
                         }        
@@ -938,7 +938,7 @@ public class GameController : MonoBehaviour
                         }
                         break;
                     case 4:
-                        if(GetItemStatus("LADDER")==7)
+                        if(GetItemStatus("LADDER")==DISPOSED)
                         {
                             baseStr = "TREEANIMEL0009";
                         }
@@ -948,7 +948,7 @@ public class GameController : MonoBehaviour
                         }
                         break;
                     case 5:
-                        if(GetItemStatus("DRIVER") ==0)
+                        if(GetItemStatus("DRIVER") ==ORIGIN)
                         {
                             baseStr = "DRIVERANIME0009";
                         }
@@ -963,16 +963,16 @@ public class GameController : MonoBehaviour
 
             if (sceneName == "HOLE")
             {
-                if (GetItemStatus("ROCK2") == 0)
+                if (GetItemStatus("ROCK2") == ORIGIN)
                 {
                     baseStr = "HOLE_ROCK";
-                }else if(holeRock && GetItemStatus("ROCK5") ==0 )
+                }else if(holeRock && GetItemStatus("ROCK5") ==ORIGIN )
                 {
                     baseStr = "ROCKANIME0009";
                 }
                 else if (holeLight)
                 {
-                    if (GetItemStatus("NOTE") == 2)
+                    if (GetItemStatus("NOTE") == PLACED1)
                     {
                         baseStr = "HOLE_LGT_NOTE";
                     }
@@ -1273,16 +1273,16 @@ public class GameController : MonoBehaviour
         {
             if (currentItemName == "NOTE_R" && CheckTouchPos(allPos) && hotItemName == "NOTE_L")
             {
-                SetItemStatus("NOTE_R", 7, true);
-                SetItemStatus("NOTE_L", 7, true);
+                SetItemStatus("NOTE_R", DISPOSED, true);
+                SetItemStatus("NOTE_L", DISPOSED, true);
                 GotItemProcedure("NOTE", true);
                 return;
             }
 
             if(currentItemName == "NOTE_L" && CheckTouchPos(allPos) && hotItemName == "NOTE_R")
             {
-                SetItemStatus("NOTE_R", 7, true);
-                SetItemStatus("NOTE_L", 7, true);
+                SetItemStatus("NOTE_R", DISPOSED, true);
+                SetItemStatus("NOTE_L", DISPOSED, true);
                 GotItemProcedure("NOTE", true);
                 return;
             }
@@ -1578,7 +1578,7 @@ public class GameController : MonoBehaviour
             }
             if (sceneName == "CHAIR_SC")
             {
-                if (CheckTouchPos(rock3Pos) && GetItemStatus("ROCK3") == 0)
+                if (CheckTouchPos(rock3Pos) && GetItemStatus("ROCK3") == ORIGIN)
                 {
                     GotItemProcedure("ROCK3", true);
                     return;
@@ -1586,7 +1586,7 @@ public class GameController : MonoBehaviour
             }
             if (sceneName == "SMALLTABLE")
             {
-                if(CheckTouchPos(tableCenterPos) && GetItemStatus("NOTE_L")==0)
+                if(CheckTouchPos(tableCenterPos) && GetItemStatus("NOTE_L")==ORIGIN)
                 {
                     GotItemProcedure("NOTE_L", true);
                     return;
@@ -1595,7 +1595,7 @@ public class GameController : MonoBehaviour
 
             if (sceneName == "CHAIR_E2")
             {
-                if(CheckTouchPos(allPos) && GetItemStatus("NOTE_R")==0)
+                if(CheckTouchPos(allPos) && GetItemStatus("NOTE_R")==ORIGIN)
                 {
                     GotItemProcedure("NOTE_R", true);
                     return;
@@ -1604,7 +1604,7 @@ public class GameController : MonoBehaviour
 
             if(sceneName == "LADDERUP")
             {
-                if (CheckTouchPos(rock4Pos) && GetItemStatus("ROCK4") == 0)
+                if (CheckTouchPos(rock4Pos) && GetItemStatus("ROCK4") == ORIGIN)
                 {
                     GotItemProcedure("ROCK4", true);
                     return;
@@ -1621,7 +1621,7 @@ public class GameController : MonoBehaviour
 
             if (sceneName == "TABLECHAIR")
             {
-                if(CheckTouchPos(centerPos) && GetItemStatus("DRIVER")==0)
+                if(CheckTouchPos(centerPos) && GetItemStatus("DRIVER")==ORIGIN)
                 { 
                     GotItemProcedure("DRIVER", true);
                     return;
@@ -1689,7 +1689,7 @@ public class GameController : MonoBehaviour
 
             if(sceneName == "TABLETREE")
             {
-                if(GetItemStatus("LADDER")==7)
+                if(GetItemStatus("LADDER")==DISPOSED)
                 {
                     if(CheckTouchPos(smallLadderUpPos))
                     {
@@ -1699,7 +1699,7 @@ public class GameController : MonoBehaviour
                 {
                     if(CheckTouchPos(allPos) && hotItemName == "LADDER")
                     {
-                        SetItemStatus("LADDER", 7, true);
+                        SetItemStatus("LADDER", DISPOSED, true);
                         dropSound.Play();
                         SetScene();
                         SaveData();
@@ -1710,7 +1710,7 @@ public class GameController : MonoBehaviour
 
             if(sceneName == "TABLETABLE")
             {
-                if(CheckTouchPos(tableKeyPos) && GetItemStatus("KEY")==0)
+                if(CheckTouchPos(tableKeyPos) && GetItemStatus("KEY")==ORIGIN)
                 {
                     GotItemProcedure("KEY", true);
                     return;
@@ -1724,34 +1724,34 @@ public class GameController : MonoBehaviour
                     case 0:
                         if (CheckTouchPos(table1Pos))
                         {
-                            if(PutRock(2))
+                            if(PutRock(PLACED1))
                             {
                                 CheckRock();
                                 return;
                             }
                         }else if (CheckTouchPos(table2Pos))
                         {
-                            if(PutRock(3))
+                            if(PutRock(PLACED2))
                             {
                                 CheckRock();
                                 return;
                             }
                         }else if(CheckTouchPos(table3Pos))
                         {
-                            if(PutRock(4))
+                            if(PutRock(PLACED3))
                             {
                                 CheckRock();
                                 return;
                             }
                         }else if(CheckTouchPos(table4Pos))
                         {
-                            if(GetItemStatus("ROCK1")==0)
+                            if(GetItemStatus("ROCK1")==ORIGIN)
                             {
                                 GotItemProcedure("ROCK1", true);
                                 return;
                             }else
                             {
-                                if(PutRock(5))
+                                if(PutRock(PLACED4))
                                 {
                                     CheckRock();
                                     return;
@@ -1760,7 +1760,7 @@ public class GameController : MonoBehaviour
                         }
                         break;
                     case 3:
-                        if (CheckTouchPos(tableCenterPos) && GetItemStatus("LADDER") == 0)
+                        if (CheckTouchPos(tableCenterPos) && GetItemStatus("LADDER") == ORIGIN)
                         {
                             nowTable = 0;
                             GotItemProcedure("LADDER", true);
@@ -1768,7 +1768,7 @@ public class GameController : MonoBehaviour
                         }
                         if (CheckTouchPos(table1Pos) || CheckTouchPos(table2Pos) || CheckTouchPos(table3Pos) || CheckTouchPos(table4Pos))
                         {
-                            if (GetItemStatus("LADDER") != 1)
+                            if (GetItemStatus("LADDER") != OWNED)
                             {
                                 StartCoroutine(LadderAnime(false));
                                 searchSound.Play();
@@ -1837,7 +1837,7 @@ public class GameController : MonoBehaviour
 
             if (sceneName == "HOLE")
             {
-                if(holeRock && GetItemStatus("ROCK5") == 0 && CheckTouchPos(centerPos))
+                if(holeRock && GetItemStatus("ROCK5") == ORIGIN && CheckTouchPos(centerPos))
                 {
                     GotItemProcedure("ROCK5", true);
                     return;
@@ -1848,14 +1848,14 @@ public class GameController : MonoBehaviour
                     {
                         if (hotItemName == "NOTE")
                         {
-                            SetItemStatus("NOTE", 2, true);
+                            SetItemStatus("NOTE", PLACED1, true);
                             searchSound.Play();
                             SetScene();
                             return;
                         }
                         else
                         {
-                            if (GetItemStatus("NOTE") == 2)
+                            if (GetItemStatus("NOTE") == PLACED1)
                             {
                                 sceneName = "HOLEUP";
                                 searchSound.Play();
@@ -2015,7 +2015,7 @@ public class GameController : MonoBehaviour
                         SetScene();
                         return;
                     }
-                    else if(CheckTouchPos(centerPos) && GetItemStatus("ROCK2") == 0)
+                    else if(CheckTouchPos(centerPos) && GetItemStatus("ROCK2") == ORIGIN)
                     {
                         GotItemProcedure("ROCK2", true);
                         return;
@@ -2073,33 +2073,33 @@ public class GameController : MonoBehaviour
         int rock3 = GetItemStatus("ROCK3");
         int rock4 = GetItemStatus("ROCK4");
         int rock5 = GetItemStatus("ROCK5");
-        if (rock1 == 2 || rock1 == 3 || rock1 == 4 || rock1 == 5)
+        if (rock1 == PLACED1 || rock1 == PLACED2 || rock1 == PLACED3 || rock1 == PLACED4)
         {
-            SetItemStatus("ROCK1", 1, true);
+            SetItemStatus("ROCK1", OWNED, true);
             returnValue = true;
         }
 
-        if (rock2 == 2 || rock2 == 3 || rock2 == 4 || rock2 == 5)
+        if (rock2 == PLACED1 || rock2 == PLACED2 || rock2 == PLACED3 || rock2 == PLACED4)
         {
-            SetItemStatus("ROCK2", 1, true);
+            SetItemStatus("ROCK2", OWNED, true);
             returnValue = true;
         }
 
-        if (rock3 == 2 || rock3 == 3 || rock3 == 4 || rock3 == 5)
+        if (rock3 == PLACED1 || rock3 == PLACED2 || rock3 == PLACED3 || rock3 == PLACED4)
         {
-            SetItemStatus("ROCK3", 1, true);
+            SetItemStatus("ROCK3", OWNED, true);
             returnValue = true;
         }
 
-        if (rock4 == 2 || rock4 == 3 || rock4 == 4 || rock4 == 5)
+        if (rock4 == PLACED1 || rock4 == PLACED2 || rock4 == PLACED3 || rock4 == PLACED4)
         {
-            SetItemStatus("ROCK4", 1, true);
+            SetItemStatus("ROCK4", OWNED, true);
             returnValue = true;
         }
 
-        if(rock5 == 2 || rock5 == 3 || rock5 == 4 || rock5 == 5)
+        if(rock5 == PLACED1 || rock5 == PLACED2 || rock5 == PLACED3 || rock5 == PLACED4)
         {
-            SetItemStatus("ROCK5", 1, true);
+            SetItemStatus("ROCK5", OWNED, true);
             returnValue = true;
         }
         nowTable = 0;
@@ -2167,23 +2167,23 @@ public class GameController : MonoBehaviour
         {
             if (GetItemStatus("ROCK1") == tableNum)
             {
-                SetItemStatus("ROCK1", 1, false);
+                SetItemStatus("ROCK1", OWNED, false);
             }
             else if (GetItemStatus("ROCK2") == tableNum)
             {
-                SetItemStatus("ROCK2", 1, false);
+                SetItemStatus("ROCK2", OWNED, false);
             }
             else if (GetItemStatus("ROCK3") == tableNum)
             {
-                SetItemStatus("ROCK3", 1, false);
+                SetItemStatus("ROCK3", OWNED, false);
             }
             else if (GetItemStatus("ROCK4") == tableNum)
             {
-                SetItemStatus("ROCK4", 1, false);
+                SetItemStatus("ROCK4", OWNED, false);
             }
             else if (GetItemStatus("ROCK5") == tableNum)
             {
-                SetItemStatus("ROCK5", 1, false);
+                SetItemStatus("ROCK5", OWNED, false);
             }
 
             if (hotItemName == "ROCK1")
@@ -2221,21 +2221,21 @@ public class GameController : MonoBehaviour
         int rock3 = GetItemStatus("ROCK3");
         int rock4 = GetItemStatus("ROCK4");
         int rock5 = GetItemStatus("ROCK5");
-        if (rock1 == 3 && rock2 == 4 && rock3 == 5 && rock4 == 2 && GetItemStatus("LADDER")==0)
+        if (rock1 == PLACED2 && rock2 == PLACED3 && rock3 == PLACED4 && rock4 == PLACED1 && GetItemStatus("LADDER")==ORIGIN)
         {
             StartCoroutine(LadderAnime(true));
-        }else if(rock1 == 4 && rock2 == 2 && rock3 == 3 && rock4 == 5)
+        }else if(rock1 == PLACED3 && rock2 == PLACED1 && rock3 == PLACED2 && rock4 == PLACED4)
         {
             StartCoroutine(BookAnime(true));
-        }else if(rock1 == 2 && rock2 == 5 && rock3 == 3 && rock4 == 4)
+        }else if(rock1 == PLACED1 && rock2 == PLACED4 && rock3 == PLACED2 && rock4 == PLACED3)
         {
             StartCoroutine(TableAnime(true));
         }
-        else if(rock1 == 5 && rock2 == 4 && rock3 == 3 && rock4 == 2)
+        else if(rock1 == PLACED4 && rock2 == PLACED3 && rock3 == PLACED2 && rock4 == PLACED1)
         {
             StartCoroutine(TreeAnime(true));
         }
-        else if(rock1 == 4 && rock2 == 3 && rock3 == 2 && rock5 == 5 && GetItemStatus("DRIVER") == 0)
+        else if(rock1 == PLACED3 && rock2 == PLACED2 && rock3 == PLACED1 && rock5 == PLACED4 && GetItemStatus("DRIVER") == ORIGIN)
         {
             StartCoroutine(DriverAnime(true));
         }else
@@ -2339,10 +2339,10 @@ public class GameController : MonoBehaviour
         {
             nowTable = 0;
             dropSound.Play();
-            SetItemStatus("ROCK1", 1, true);
-            SetItemStatus("ROCK2", 1, true);
-            SetItemStatus("ROCK3", 1, true);
-            SetItemStatus("ROCK4", 1, true);
+            SetItemStatus("ROCK1", OWNED, true);
+            SetItemStatus("ROCK2", OWNED, true);
+            SetItemStatus("ROCK3", OWNED, true);
+            SetItemStatus("ROCK4", OWNED, true);
         }
         SetScene();
         SaveData();
@@ -2412,10 +2412,10 @@ public class GameController : MonoBehaviour
         {
             nowTable = 0;
             dropSound.Play();
-            SetItemStatus("ROCK1", 1, true);
-            SetItemStatus("ROCK2", 1, true);
-            SetItemStatus("ROCK3", 1, true);
-            SetItemStatus("ROCK4", 1, true);
+            SetItemStatus("ROCK1", OWNED, true);
+            SetItemStatus("ROCK2", OWNED, true);
+            SetItemStatus("ROCK3", OWNED, true);
+            SetItemStatus("ROCK4", OWNED, true);
         }
         SetScene();
         SaveData();
@@ -2451,7 +2451,7 @@ public class GameController : MonoBehaviour
         }
         else
         {
-            if(GetItemStatus("DRIVER") == 0)
+            if(GetItemStatus("DRIVER") == ORIGIN)
             {
                 SetSceneImage("CloseUp/DRIVERANIME0009", 9);
                 yield return new WaitForSeconds(0.1f);
@@ -2511,10 +2511,10 @@ public class GameController : MonoBehaviour
         {
             nowTable = 0;
             dropSound.Play();
-            SetItemStatus("ROCK1", 1, true);
-            SetItemStatus("ROCK2", 1, true);
-            SetItemStatus("ROCK3", 1, true);
-            SetItemStatus("ROCK5", 1, true);
+            SetItemStatus("ROCK1", OWNED, true);
+            SetItemStatus("ROCK2", OWNED, true);
+            SetItemStatus("ROCK3", OWNED, true);
+            SetItemStatus("ROCK5", OWNED, true);
         }
         SetScene();
         SaveData();
@@ -2527,7 +2527,7 @@ public class GameController : MonoBehaviour
         rockWallSound.Play();
         if (change)
         {
-            if (GetItemStatus("KEY") == 0)
+            if (GetItemStatus("KEY") == ORIGIN)
             {
                 SetSceneImage("CloseUp/TABLEANIMEK0000", 9);
                 yield return new WaitForSeconds(0.1f);
@@ -2576,7 +2576,7 @@ public class GameController : MonoBehaviour
         }
         else
         {
-            if (GetItemStatus("KEY") == 0)
+            if (GetItemStatus("KEY") == ORIGIN)
             {
                 SetSceneImage("CloseUp/TABLEANIMEK0009", 9);
                 yield return new WaitForSeconds(0.1f);
@@ -2636,10 +2636,10 @@ public class GameController : MonoBehaviour
         {
             nowTable = 0;
             dropSound.Play();
-            SetItemStatus("ROCK1", 1, true);
-            SetItemStatus("ROCK2", 1, true);
-            SetItemStatus("ROCK3", 1, true);
-            SetItemStatus("ROCK4", 1, true);
+            SetItemStatus("ROCK1", OWNED, true);
+            SetItemStatus("ROCK2", OWNED, true);
+            SetItemStatus("ROCK3", OWNED, true);
+            SetItemStatus("ROCK4", OWNED, true);
         }
         SetScene();
         SaveData();
@@ -2652,7 +2652,7 @@ public class GameController : MonoBehaviour
         rockWallSound.Play();
         if (change)
         {
-            if (GetItemStatus("LADDER") == 7)
+            if (GetItemStatus("LADDER") == DISPOSED)
             {
                 SetSceneImage("CloseUp/TREEANIMEL0000", 9);
                 yield return new WaitForSeconds(0.1f);
@@ -2701,7 +2701,7 @@ public class GameController : MonoBehaviour
         }
         else
         {
-            if (GetItemStatus("LADDER") == 7)
+            if (GetItemStatus("LADDER") == DISPOSED)
             {
                 SetSceneImage("CloseUp/TREEANIMEL0009", 9);
                 yield return new WaitForSeconds(0.1f);
@@ -2761,10 +2761,10 @@ public class GameController : MonoBehaviour
         {
             nowTable = 0;
             dropSound.Play();
-            SetItemStatus("ROCK1", 1, true);
-            SetItemStatus("ROCK2", 1, true);
-            SetItemStatus("ROCK3", 1, true);
-            SetItemStatus("ROCK4", 1, true);
+            SetItemStatus("ROCK1", OWNED, true);
+            SetItemStatus("ROCK2", OWNED, true);
+            SetItemStatus("ROCK3", OWNED, true);
+            SetItemStatus("ROCK4", OWNED, true);
         }
         SetScene();
         SaveData();
@@ -2779,12 +2779,12 @@ public class GameController : MonoBehaviour
         SetScene();
         yield return new WaitForSeconds(1.5f);
         disabledUI = false;
-        if(GetItemStatus("ROCK1") == 1) { SetItemStatus("ROCK1", 7, true); }
-        if(GetItemStatus("ROCK2") == 1) { SetItemStatus("ROCK2", 7, true); }
-        if(GetItemStatus("ROCK3") == 1) { SetItemStatus("ROCK3", 7, true); }
-        if(GetItemStatus("ROCK4") == 1) { SetItemStatus("ROCK4", 7, true); }
-        if(GetItemStatus("ROCK5") == 1) { SetItemStatus("ROCK5", 7, true); }
-        SetItemStatus("NOTE", 7, true);
+        if(GetItemStatus("ROCK1") == OWNED) { SetItemStatus("ROCK1", DISPOSED, true); }
+        if(GetItemStatus("ROCK2") == OWNED) { SetItemStatus("ROCK2", DISPOSED, true); }
+        if(GetItemStatus("ROCK3") == OWNED) { SetItemStatus("ROCK3", DISPOSED, true); }
+        if(GetItemStatus("ROCK4") == OWNED) { SetItemStatus("ROCK4", DISPOSED, true); }
+        if(GetItemStatus("ROCK5") == OWNED) { SetItemStatus("ROCK5", DISPOSED, true); }
+        SetItemStatus("NOTE", DISPOSED, true);
         doorLock = false;
         unlock2Sound.Play();
         SetScene();
@@ -2806,7 +2806,7 @@ public class GameController : MonoBehaviour
         yield return new WaitForSeconds(1.5f);
         disabledUI = false;
         smallRoomOpen = true;
-        SetItemStatus("KEY", 7, true);
+        SetItemStatus("KEY", DISPOSED, true);
         SetScene();
         unlock2Sound.Play();
         SaveData();
@@ -2818,7 +2818,7 @@ public class GameController : MonoBehaviour
         yield return new WaitForSeconds(1f);
         disabledUI = false;
         lockLid = false;
-        SetItemStatus("DRIVER", 7, true);
+        SetItemStatus("DRIVER", DISPOSED, true);
         SetScene();
         metallicSound.Play();
         SaveData();
@@ -2993,7 +2993,7 @@ public class GameController : MonoBehaviour
         hotItemName = "BLANK";
         itemMode = true;
 
-        SetItemStatus(str, 1, true);
+        SetItemStatus(str, OWNED, true);
     }
 
     public void SetItemStatus(string itemName, int val, bool clearSelect)
@@ -3477,7 +3477,7 @@ public class GameController : MonoBehaviour
         }else if(!ladderFlag)
         {
             tipsNum = 4;
-        }else if(GetItemStatus("LADDER") != 7)
+        }else if(GetItemStatus("LADDER") != DISPOSED)
         {
             tipsNum = 5;
         }else if(!holeRock)
