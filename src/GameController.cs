@@ -485,7 +485,7 @@ public class GameController : MonoBehaviour
             {
                 switch(nowTable)
                 {
-                    case 0:
+                    case NOTHING:
                         switch (GetItemStatus("ROCK1"))
                         {
                             case PLACED1: ol1Str = "1N_ROCK1_1"; break;
@@ -528,19 +528,19 @@ public class GameController : MonoBehaviour
                             default: break;
                         }
                         break;
-                    case 3:
+                    case LADDER:
                         if(GetItemStatus("LADDER") == ORIGIN)
                         {
                             baseStr = "1N_LADDER";
                         }
                         break;
-                    case 1:
+                    case BOOK:
                         baseStr = "1N_BOOK";
                         break;
-                    case 2:
+                    case TABLE:
                         baseStr = "1N_TABLE";
                         break;
-                    case 4:
+                    case TREE:
                         if(GetItemStatus("LADDER") == DISPOSED)
                         {
                             baseStr = "1N_TREEL";
@@ -550,7 +550,7 @@ public class GameController : MonoBehaviour
                             baseStr = "1N_TREE";
                         }
                         break;
-                    case 5:
+                    case DRIVER:
                         baseStr = "1N_DRIVER";
                         break;
                     default: break;
@@ -871,7 +871,7 @@ public class GameController : MonoBehaviour
             {
                 switch(nowTable)
                 {
-                    case 0:
+                    case NOTHING:
                         switch (GetItemStatus("ROCK1"))
                         {
                             case ORIGIN: ol1Str = "TABLE_ROCK1_4"; break;
@@ -914,7 +914,7 @@ public class GameController : MonoBehaviour
                             default: break;
                         }
                         break;
-                    case 3:
+                    case LADDER:
                         if(GetItemStatus("LADDER") == ORIGIN)
                         {
                             baseStr = "LADDERANIME0009";
@@ -924,10 +924,10 @@ public class GameController : MonoBehaviour
                             baseStr = "LADDERANIME0000";
                         }
                         break;
-                    case 1:
+                    case BOOK:
                         baseStr = "BOOKANIME0009";
                         break;
-                    case 2:
+                    case TABLE:
                         if(GetItemStatus("KEY")==ORIGIN)
                         {
                             baseStr = "TABLEANIMEK0009";
@@ -937,7 +937,7 @@ public class GameController : MonoBehaviour
                             baseStr = "TABLEANIME0009";
                         }
                         break;
-                    case 4:
+                    case TREE:
                         if(GetItemStatus("LADDER")==DISPOSED)
                         {
                             baseStr = "TREEANIMEL0009";
@@ -947,7 +947,7 @@ public class GameController : MonoBehaviour
                             baseStr = "TREEANIME0009";
                         }
                         break;
-                    case 5:
+                    case DRIVER:
                         if(GetItemStatus("DRIVER") ==ORIGIN)
                         {
                             baseStr = "DRIVERANIME0009";
@@ -1721,7 +1721,7 @@ public class GameController : MonoBehaviour
             {
                 switch(nowTable)
                 {
-                    case 0:
+                    case NOTHING:
                         if (CheckTouchPos(table1Pos))
                         {
                             if(PutRock(PLACED1))
@@ -1759,10 +1759,10 @@ public class GameController : MonoBehaviour
                             }
                         }
                         break;
-                    case 3:
+                    case LADDER:
                         if (CheckTouchPos(tableCenterPos) && GetItemStatus("LADDER") == ORIGIN)
                         {
-                            nowTable = 0;
+                            nowTable = NOTHING;
                             GotItemProcedure("LADDER", true);
                             return;
                         }
@@ -1779,7 +1779,7 @@ public class GameController : MonoBehaviour
                             return;
                         }
                         break;
-                    case 1:
+                    case BOOK:
                         if (CheckTouchPos(tableCenterPos))
                         {
                             StockScene();
@@ -1792,7 +1792,7 @@ public class GameController : MonoBehaviour
                             return;
                         }
                         break;
-                    case 2:
+                    case TABLE:
                         if (CheckTouchPos(tableCenterPos))
                         {
                             StockScene();
@@ -1805,7 +1805,7 @@ public class GameController : MonoBehaviour
                             return;
                         }
                         break;
-                    case 4:
+                    case TREE:
                         if (CheckTouchPos(tableCenterPos))
                         {
                             StockScene();
@@ -1818,7 +1818,7 @@ public class GameController : MonoBehaviour
                             return;
                         }
                         break;
-                    case 5:
+                    case DRIVER:
                         if (CheckTouchPos(tableCenterPos))
                         {
                             StockScene();
@@ -2102,7 +2102,7 @@ public class GameController : MonoBehaviour
             SetItemStatus("ROCK5", OWNED, true);
             returnValue = true;
         }
-        nowTable = 0;
+        nowTable = NOTHING;
         SetScene();
         SaveData();
         return returnValue;
@@ -2240,7 +2240,7 @@ public class GameController : MonoBehaviour
             StartCoroutine(DriverAnime(true));
         }else
         {
-            nowTable = 0;
+            nowTable = NOTHING;
         }
         
     }
@@ -2329,7 +2329,7 @@ public class GameController : MonoBehaviour
         disabledUI = false;
         if(change) 
         {
-            nowTable = 3;
+            nowTable = LADDER;
             if (!ladderFlag)
             {
                 ladderFlag = true;
@@ -2337,7 +2337,7 @@ public class GameController : MonoBehaviour
         }
         else
         {
-            nowTable = 0;
+            nowTable = NOTHING;
             dropSound.Play();
             SetItemStatus("ROCK1", OWNED, true);
             SetItemStatus("ROCK2", OWNED, true);
@@ -2402,7 +2402,7 @@ public class GameController : MonoBehaviour
         disabledUI = false;
         if (change)
         {
-            nowTable = 1;
+            nowTable = BOOK;
             if (!bookFlag)
             {
                 bookFlag = true;
@@ -2410,7 +2410,7 @@ public class GameController : MonoBehaviour
         }
         else
         {
-            nowTable = 0;
+            nowTable = NOTHING;
             dropSound.Play();
             SetItemStatus("ROCK1", OWNED, true);
             SetItemStatus("ROCK2", OWNED, true);
@@ -2501,7 +2501,7 @@ public class GameController : MonoBehaviour
         disabledUI = false;
         if (change)
         {
-            nowTable = 5;
+            nowTable = DRIVER;
             if (!driverFlag)
             {
                 driverFlag = true;
@@ -2509,7 +2509,7 @@ public class GameController : MonoBehaviour
         }
         else
         {
-            nowTable = 0;
+            nowTable = NOTHING;
             dropSound.Play();
             SetItemStatus("ROCK1", OWNED, true);
             SetItemStatus("ROCK2", OWNED, true);
@@ -2626,7 +2626,7 @@ public class GameController : MonoBehaviour
         disabledUI = false;
         if (change)
         {
-            nowTable = 2;
+            nowTable = TABLE;
             if (!tableFlag)
             {
                 tableFlag = true;
@@ -2634,7 +2634,7 @@ public class GameController : MonoBehaviour
         }
         else
         {
-            nowTable = 0;
+            nowTable = NOTHING;
             dropSound.Play();
             SetItemStatus("ROCK1", OWNED, true);
             SetItemStatus("ROCK2", OWNED, true);
@@ -2751,7 +2751,7 @@ public class GameController : MonoBehaviour
         disabledUI = false;
         if (change)
         {
-            nowTable = 4;
+            nowTable = TREE;
             if (!treeFlag)
             {
                 treeFlag = true;
@@ -2759,7 +2759,7 @@ public class GameController : MonoBehaviour
         }
         else
         {
-            nowTable = 0;
+            nowTable = NOTHING;
             dropSound.Play();
             SetItemStatus("ROCK1", OWNED, true);
             SetItemStatus("ROCK2", OWNED, true);
