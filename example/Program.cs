@@ -156,8 +156,16 @@ public static class Program
         };
     }
 
-    //コマンドを実行して、言うことがあれば返す
+    //コマンドを実行してコルーチンが終わるまで回し、言うことがあれば返す
     public static string Do(string command)
+    {
+        string said = Enter(command);
+        if (said == "") { Settle(); }
+        return said;
+    }
+
+    //コマンドを入力するだけで、フレームは回さない
+    public static string Enter(string command)
     {
         string[] words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 3 && words[0] == "tap" && float.TryParse(words[1], out float x) && float.TryParse(words[2], out float y))
@@ -174,7 +182,6 @@ public static class Program
         {
             return "Unknown command. Commands: tap X Y, right, left, back, info, tips, box N (1-7), yes, no, quit.";
         }
-        Settle();
         return "";
     }
 

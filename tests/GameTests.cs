@@ -416,8 +416,7 @@ public class GameTests
         float alpha = 0f;
         foreach (int frames in new[] { 30, 1 })
         {
-            Input.mousePosition = new Vector3(300f, 500f, 0f);
-            Input.mouseButtonUp = true;
+            Assert.Equal("", Program.Enter(Door));
             for (int i = 0; i < frames; i++) { Engine.Frame(); }
             Assert.True(game.fadingAlpha > alpha);
             alpha = game.fadingAlpha;
